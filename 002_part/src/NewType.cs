@@ -1,0 +1,164 @@
+namespace MyNamespace
+{
+    using System;
+    using System.Reflection;
+    using Telerik.OpenAccess;
+    using Telerik.OpenAccess.SPI;
+    using Telerik.OpenAccess.SPI.dataobjects;
+    using Telerik.OpenAccess.RT;
+    using Telerik.OpenAccess.RT.OID;
+    
+    [PersistentAttribute(IdentityField="id")]
+    public class NewType : ArtificialIntIdentity
+    {
+        private static readonly int OpenAccessEnhancedSlotCount;
+        private static readonly int OpenAccessEnhancedInheritedFieldCount;
+        private ArtificialFieldsTestWithMetadataContainer.Category a;
+        private int b;
+        
+        public static int OpenAccessEnhancedGetManagedFieldCount()
+        {
+            return (OpenAccessEnhancedInheritedFieldCount + 3);
+        }
+        
+        public NewType()
+        {
+        }
+        
+        public ArtificialFieldsTestWithMetadataContainer.Category category
+        {
+            get
+            {
+                if ((OpenAccessEnhancedFlags > 0))
+                {
+                    StateManager local0 = OpenAccessEnhancedStateManager;
+                    if ((local0 != null))
+                    {
+                        int local1 = (0 + OpenAccessEnhancedInheritedFieldCount);
+                        if ((local0.isLoaded(this, local1) == false))
+                        {
+                            return ((ArtificialFieldsTestWithMetadataContainer.Category)(local0.getObjectField(this, local1, this.a)));
+                        }
+                    }
+                }
+                return this.a;
+            }
+            set
+            {
+                if ((OpenAccessEnhancedFlags != 0))
+                {
+                    StateManager local0 = OpenAccessEnhancedStateManager;
+                    if ((local0 != null))
+                    {
+                        local0.setObjectField(this, (0 + OpenAccessEnhancedInheritedFieldCount), this.a, value);
+                        return;
+                    }
+                }
+                this.a = value;
+            }
+        }
+
+        public int id
+        {
+            set
+            {
+                if ((OpenAccessEnhancedFlags != 0))
+                {
+                    StateManager local0 = OpenAccessEnhancedStateManager;
+                    if ((local0 != null))
+                    {
+                        local0.setIntField(this, (1 + OpenAccessEnhancedInheritedFieldCount), base.id, value);
+                        return;
+                    }
+                }
+                base.id = value;
+            }
+            get
+            {
+                if ((OpenAccessEnhancedFlags > 0))
+                {
+                    StateManager local0 = OpenAccessEnhancedStateManager;
+                    if ((local0 != null))
+                    {
+                        int local1 = (1 + OpenAccessEnhancedInheritedFieldCount);
+                        if ((local0.isLoaded(this, local1) == false))
+                        {
+                            return local0.getIntField(this, local1, base.id);
+                        }
+                    }
+                }
+                return base.id;
+            }
+        }
+        
+        static NewType()
+        {
+            OpenAccessEnhancedSlotCount = 3;
+            FieldInfo[] localinfos = new FieldInfo[]
+            {
+                typeof(NewType).GetField("a", (BindingFlags.Instance | BindingFlags.NonPublic)),
+                typeof(ArtificialTypeImpl<int, IntIdentity>).GetField("id", (BindingFlags.Static | (BindingFlags.Instance | (BindingFlags.Public | BindingFlags.NonPublic)))),
+                typeof(NewType).GetField("b", (BindingFlags.Instance | BindingFlags.NonPublic))
+            };
+            OpenAccessEnhancedInheritedFieldCount = ArtificialTypeImpl<int, IntIdentity>.OpenAccessEnhancedGetManagedFieldCount();
+            Type local0 = typeof(NewType);
+            Type local1 = null;
+            ArtificialBase.Register(local0, localinfos, local1);
+        }
+        
+        public override PersistenceCapable OpenAccessEnhancedNewInstance(StateManager sm)
+        {
+            NewType result = new NewType();
+            result.OpenAccessEnhancedReplaceStateManager(sm);
+            result.OpenAccessEnhancedReplaceFlags();
+            return result;
+        }
+        
+        public override PersistenceCapable OpenAccessEnhancedNewInstance(StateManager sm, object oid)
+        {
+            NewType result = new NewType();
+            result.OpenAccessEnhancedReplaceStateManager(sm);
+            result.OpenAccessEnhancedReplaceFlags();
+            result.OpenAccessEnhancedCopyKeyFieldsFromObjectId(oid);
+            return result;
+        }
+        
+        public override void OpenAccessEnhancedProvideField(int fieldNumber)
+        {
+            switch ((fieldNumber - OpenAccessEnhancedInheritedFieldCount))
+            {
+                case 0:
+                    this.OpenAccessEnhancedStateManager.providedObjectField(this, fieldNumber, this.a);
+                    break;
+                case 1:
+                    this.OpenAccessEnhancedStateManager.providedIntField(this, fieldNumber, base.id);
+                    break;
+                case 2:
+                    this.OpenAccessEnhancedStateManager.providedIntField(this, fieldNumber, this.b);
+                    break;
+                default:
+                    base.OpenAccessEnhancedProvideField(fieldNumber);
+                    break;
+            }
+        }
+        
+        public override void OpenAccessEnhancedReplaceField(int fieldNumber)
+        {
+            switch ((fieldNumber - OpenAccessEnhancedInheritedFieldCount))
+            {
+                case 0:
+                    this.a = ((ArtificialFieldsTestWithMetadataContainer.Category)(this.OpenAccessEnhancedStateManager.replacingObjectField(this, fieldNumber)));
+                    break;
+                case 1:
+                    base.id = this.OpenAccessEnhancedStateManager.replacingIntField(this, fieldNumber);
+                    break;
+                case 2:
+                    this.b = this.OpenAccessEnhancedStateManager.replacingIntField(this, fieldNumber);
+                    break;
+                default:
+                    base.OpenAccessEnhancedReplaceField(fieldNumber);
+                    break;
+            }
+        }
+    }
+}

@@ -1,0 +1,203 @@
+using System;
+using Telerik.OpenAccess;
+using ArtificialFieldsTestWithMetadataContainer;
+
+namespace MyNamespace
+{
+    [Persistent(IdentityField = "id")]
+    public class NewTypeDyn : Telerik.OpenAccess.RT.ArtificialIntIdentity
+    {
+        private static readonly int OpenAccessEnhancedSlotCount = 4;
+    
+        private static readonly int OpenAccessEnhancedInheritedFieldCount;
+    
+        private ArtificialFieldsTestWithMetadataContainer.Category f;
+    
+        private int g;
+    
+        private int h;
+    
+        public static int OpenAccessEnhancedGetManagedFieldCount()
+        {
+            return OpenAccessEnhancedInheritedFieldCount + 4;
+        }
+
+        public NewTypeDyn() : 
+                base()
+        {
+        }
+
+        public ArtificialFieldsTestWithMetadataContainer.Category category
+        {
+            get
+            {
+                if ((this.OpenAccessEnhancedFlags > 0))
+                {
+                    Telerik.OpenAccess.SPI.dataobjects.StateManager local = this.OpenAccessEnhancedStateManager;
+                    if ((local != null))
+                    {
+                        int fieldno = (0 + OpenAccessEnhancedInheritedFieldCount);
+                        if ((local.isLoaded(this, fieldno) == false))
+                        {
+                            return ((ArtificialFieldsTestWithMetadataContainer.Category)(local.getObjectField(this, fieldno, this.f)));
+                        }
+                    }
+                }
+                return this.f;
+            }
+            set
+            {
+                if ((this.OpenAccessEnhancedFlags != 0))
+                {
+                    Telerik.OpenAccess.SPI.dataobjects.StateManager local = this.OpenAccessEnhancedStateManager;
+                    if ((local != null))
+                    {
+                        local.setObjectField(this, (0 + OpenAccessEnhancedInheritedFieldCount), this.f, value);
+                        return;
+                    }
+                }
+                this.f = value;
+            }
+        }
+
+        public int categoryId
+        {
+            get
+            {
+                if ((this.OpenAccessEnhancedFlags > 0))
+                {
+                    Telerik.OpenAccess.SPI.dataobjects.StateManager local = this.OpenAccessEnhancedStateManager;
+                    if ((local != null))
+                    {
+                        int fieldno = (1 + OpenAccessEnhancedInheritedFieldCount);
+                        if ((local.isLoaded(this, fieldno) == false))
+                        {
+                            return local.getIntField(this, fieldno, this.g);
+                        }
+                    }
+                }
+                return this.g;
+            }
+            set
+            {
+                if ((this.OpenAccessEnhancedFlags != 0))
+                {
+                    Telerik.OpenAccess.SPI.dataobjects.StateManager local = this.OpenAccessEnhancedStateManager;
+                    if ((local != null))
+                    {
+                        local.setIntField(this, (1 + OpenAccessEnhancedInheritedFieldCount), this.g, value);
+                        return;
+                    }
+                }
+                this.g = value;
+            }
+        }
+
+        public new int id
+        {
+            set
+            {
+                if ((this.OpenAccessEnhancedFlags != 0))
+                {
+                    Telerik.OpenAccess.SPI.dataobjects.StateManager local = this.OpenAccessEnhancedStateManager;
+                    if ((local != null))
+                    {
+                        local.setIntField(this, (2 + OpenAccessEnhancedInheritedFieldCount), base.id, value);
+                        return;
+                    }
+                }
+                base.id = value;
+            }
+            get
+            {
+                if ((this.OpenAccessEnhancedFlags > 0))
+                {
+                    Telerik.OpenAccess.SPI.dataobjects.StateManager local = this.OpenAccessEnhancedStateManager;
+                    if ((local != null))
+                    {
+                        int fieldno = (2 + OpenAccessEnhancedInheritedFieldCount);
+                        if ((local.isLoaded(this, fieldno) == false))
+                        {
+                            return local.getIntField(this, fieldno, base.id);
+                        }
+                    }
+                }
+                return base.id;
+            }
+        }
+
+        static NewTypeDyn()
+        {
+            System.Reflection.FieldInfo[] fieldInfo = new System.Reflection.FieldInfo[OpenAccessEnhancedSlotCount];
+            fieldInfo[0] = typeof(MyNamespace.NewTypeDyn).GetField("f", (System.Reflection.BindingFlags.Public | (System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)));
+            fieldInfo[1] = typeof(MyNamespace.NewTypeDyn).GetField("g", (System.Reflection.BindingFlags.Public | (System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)));
+            fieldInfo[2] = typeof(Telerik.OpenAccess.RT.ArtificialTypeImpl<int, Telerik.OpenAccess.RT.OID.IntIdentity>).GetField("id", (System.Reflection.BindingFlags.Public | (System.Reflection.BindingFlags.NonPublic | (System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.Instance))));
+            fieldInfo[3] = typeof(MyNamespace.NewTypeDyn).GetField("h", (System.Reflection.BindingFlags.Public | (System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)));
+            OpenAccessEnhancedInheritedFieldCount = Telerik.OpenAccess.RT.ArtificialTypeImpl<int, Telerik.OpenAccess.RT.OID.IntIdentity>.OpenAccessEnhancedGetManagedFieldCount();
+            System.Type parameterType = typeof(MyNamespace.NewTypeDyn);
+            System.Type dynamicType = null;
+            Telerik.OpenAccess.RT.ArtificialBase.Register(parameterType, fieldInfo, dynamicType);
+        }
+
+        public override Telerik.OpenAccess.SPI.dataobjects.PersistenceCapable OpenAccessEnhancedNewInstance(Telerik.OpenAccess.SPI.dataobjects.StateManager sm)
+        {
+            MyNamespace.NewTypeDyn instance = new MyNamespace.NewTypeDyn();
+            instance.OpenAccessEnhancedReplaceStateManager(sm);
+            instance.OpenAccessEnhancedReplaceFlags();
+            return instance;
+        }
+
+        public override Telerik.OpenAccess.SPI.dataobjects.PersistenceCapable OpenAccessEnhancedNewInstance(Telerik.OpenAccess.SPI.dataobjects.StateManager sm, object oid)
+        {
+            MyNamespace.NewTypeDyn instance = new MyNamespace.NewTypeDyn();
+            instance.OpenAccessEnhancedReplaceStateManager(sm);
+            instance.OpenAccessEnhancedReplaceFlags();
+            instance.OpenAccessEnhancedCopyKeyFieldsFromObjectId(oid);
+            return instance;
+        }
+
+        public override void OpenAccessEnhancedProvideField(int fieldNumber)
+        {
+            switch ((fieldNumber - OpenAccessEnhancedInheritedFieldCount))
+            {
+                case 0:
+                    this.OpenAccessEnhancedStateManager.providedObjectField(this, fieldNumber, this.f);
+                    break;
+                case 1:
+                    this.OpenAccessEnhancedStateManager.providedIntField(this, fieldNumber, this.g);
+                    break;
+                case 2:
+                    this.OpenAccessEnhancedStateManager.providedIntField(this, fieldNumber, base.id);
+                    break;
+                case 3:
+                    this.OpenAccessEnhancedStateManager.providedIntField(this, fieldNumber, this.h);
+                    break;
+                default:
+                    base.OpenAccessEnhancedProvideField(fieldNumber);
+                    break;
+            }
+        }
+
+        public override void OpenAccessEnhancedReplaceField(int fieldNumber)
+        {
+            switch ((fieldNumber - OpenAccessEnhancedInheritedFieldCount))
+            {
+                case 0:
+                    this.f = ((ArtificialFieldsTestWithMetadataContainer.Category)(this.OpenAccessEnhancedStateManager.replacingObjectField(this, fieldNumber)));
+                    break;
+                case 1:
+                    this.g = this.OpenAccessEnhancedStateManager.replacingIntField(this, fieldNumber);
+                    break;
+                case 2:
+                    base.id = this.OpenAccessEnhancedStateManager.replacingIntField(this, fieldNumber);
+                    break;
+                case 3:
+                    this.h = this.OpenAccessEnhancedStateManager.replacingIntField(this, fieldNumber);
+                    break;
+                default:
+                    base.OpenAccessEnhancedReplaceField(fieldNumber);
+                    break;
+            }
+        }
+    }
+}

@@ -1,0 +1,115 @@
+using Telerik.OpenAccess;
+
+namespace ArtificialFieldsTestWithMetadataContainer
+{
+	[Persistent(IdentityField = "id")]
+	public class CategoryNew : Telerik.OpenAccess.RT.ArtificialIntIdentity
+	{
+		int a;
+		public CategoryNew()
+		{
+			
+		}
+
+		public int id
+		{
+			set 
+			{
+				if (OpenAccessEnhancedFlags != 0)
+				{
+					Telerik.OpenAccess.SPI.dataobjects.StateManager stateManager = OpenAccessEnhancedStateManager;
+					if (stateManager != null)
+					{
+						stateManager.setIntField((Telerik.OpenAccess.SPI.dataobjects.PersistenceCapable)this, 0 + OpenAccessEnhancedInheritedFieldCount, base.id, value);
+					}
+					else
+					{
+						base.id = value;
+					}
+				}
+				else
+				{
+					base.id = value;
+				}
+			}
+			get
+			{
+				if (OpenAccessEnhancedFlags > 0)
+				{
+					Telerik.OpenAccess.SPI.dataobjects.StateManager stateManager = OpenAccessEnhancedStateManager;
+					if ((object)stateManager != null)
+					{
+						int field = 0 + OpenAccessEnhancedInheritedFieldCount;
+						return stateManager.isLoaded((Telerik.OpenAccess.SPI.dataobjects.PersistenceCapable)this, field) 
+							?  base.id
+							: stateManager.getIntField((Telerik.OpenAccess.SPI.dataobjects.PersistenceCapable)this, field, base.id);
+					}
+				}
+				return base.id;
+			}
+		}
+
+		static readonly private int OpenAccessEnhancedSlotCount = 2;
+		static readonly private int OpenAccessEnhancedInheritedFieldCount;
+		public static new int OpenAccessEnhancedGetManagedFieldCount()
+		{
+			return OpenAccessEnhancedInheritedFieldCount + 2;
+		}
+
+		static CategoryNew()
+		{
+			System.Reflection.FieldInfo[] fieldList = new System.Reflection.FieldInfo[2];
+			fieldList[0] = typeof(Telerik.OpenAccess.RT.ArtificialTypeImpl<int, Telerik.OpenAccess.RT.OID.IntIdentity>).GetField("id", System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.Instance);
+			fieldList[1] = typeof(CategoryNew).GetField("a", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+			OpenAccessEnhancedInheritedFieldCount = Telerik.OpenAccess.RT.ArtificialTypeImpl<int, Telerik.OpenAccess.RT.OID.IntIdentity>.OpenAccessEnhancedGetManagedFieldCount();
+			Telerik.OpenAccess.RT.ArtificialBase.Register(typeof(CategoryNew), fieldList, null);
+		}
+
+		public override Telerik.OpenAccess.SPI.dataobjects.PersistenceCapable OpenAccessEnhancedNewInstance(Telerik.OpenAccess.SPI.dataobjects.StateManager sm)
+		{
+			CategoryNew result = new CategoryNew();
+			result.OpenAccessEnhancedReplaceStateManager(sm);
+			result.OpenAccessEnhancedReplaceFlags();
+
+			return result;
+		}
+		public override Telerik.OpenAccess.SPI.dataobjects.PersistenceCapable OpenAccessEnhancedNewInstance(Telerik.OpenAccess.SPI.dataobjects.StateManager sm, object oid)
+		{
+			CategoryNew result = new CategoryNew();
+			result.OpenAccessEnhancedReplaceStateManager(sm);
+			result.OpenAccessEnhancedReplaceFlags();
+			result.OpenAccessEnhancedCopyKeyFieldsFromObjectId(oid);
+			return result;
+		}
+		public override void OpenAccessEnhancedProvideField(int fieldNumber)
+		{
+			switch (fieldNumber - OpenAccessEnhancedInheritedFieldCount)
+			{
+				case 0:
+					OpenAccessEnhancedStateManager.providedIntField((Telerik.OpenAccess.SPI.dataobjects.PersistenceCapable)this, fieldNumber, base.id);
+					break;
+				case 1:
+					OpenAccessEnhancedStateManager.providedIntField((Telerik.OpenAccess.SPI.dataobjects.PersistenceCapable)this, fieldNumber, a);
+					break;
+				default:
+					base.OpenAccessEnhancedProvideField(fieldNumber);
+					break;
+			}
+		}
+		public override void OpenAccessEnhancedReplaceField(int fieldNumber)
+		{
+			switch (fieldNumber - OpenAccessEnhancedInheritedFieldCount)
+			{
+				case 0:
+					base.id = OpenAccessEnhancedStateManager.replacingIntField((Telerik.OpenAccess.SPI.dataobjects.PersistenceCapable)this, fieldNumber);
+					break;
+				case 1:
+					a = OpenAccessEnhancedStateManager.replacingIntField((Telerik.OpenAccess.SPI.dataobjects.PersistenceCapable)this, fieldNumber);
+					break;
+				default:
+					base.OpenAccessEnhancedReplaceField(fieldNumber);
+					break;
+			}
+		}
+	}
+}
