@@ -42,7 +42,7 @@ namespace ArtificialFieldsTestWithMetadataContainer
         
         public CategoryNew() {
             this.newTypes_field = ((TrackedList<TrackedList<MyNamespace.NewType>>)(System.Activator.CreateInstance(typeof(CategoryNew).GetField("newTypes_field", BindingFlags.NonPublic | BindingFlags.Instance).FieldType)));
-            this.picture_field = ((byte[])(System.Activator.CreateInstance(typeof(CategoryNew).GetField("picture_field", BindingFlags.NonPublic | BindingFlags.Instance).FieldType)));
+            this.picture_field = ((byte[])(System.Activator.CreateInstance(typeof(CategoryNew).GetField("picture_field", BindingFlags.NonPublic | BindingFlags.Instance).FieldType, 0)));
         }
         
         public string categoryName {

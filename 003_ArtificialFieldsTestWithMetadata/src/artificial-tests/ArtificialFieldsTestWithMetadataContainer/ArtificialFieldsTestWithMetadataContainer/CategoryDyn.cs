@@ -30,7 +30,7 @@ namespace ArtificialFieldsTestWithMetadataContainer
                 base()
         {
             this.d = ((Telerik.OpenAccess.TrackedList<MyNamespace.NewType>)(System.Activator.CreateInstance(typeof(ArtificialFieldsTestWithMetadataContainer.CategoryDyn).GetField("d", (System.Reflection.BindingFlags.Public | (System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance))).FieldType)));
-            this.e = ((byte[])(System.Activator.CreateInstance(typeof(ArtificialFieldsTestWithMetadataContainer.CategoryDyn).GetField("e", (System.Reflection.BindingFlags.Public | (System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance))).FieldType)));
+            this.e = ((byte[])(System.Activator.CreateInstance(typeof(ArtificialFieldsTestWithMetadataContainer.CategoryDyn).GetField("e", (System.Reflection.BindingFlags.Public | (System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance))).FieldType, 0)));
         }
 
         public string categoryName

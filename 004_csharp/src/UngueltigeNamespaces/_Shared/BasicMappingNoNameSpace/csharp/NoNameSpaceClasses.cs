@@ -35,7 +35,7 @@ namespace foo
     
         this.d = (Telerik.OpenAccess.TrackedList<MyNamespace.NewType>)Activator.CreateInstance(typeof(Category).GetField("d", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).FieldType);
     
-        this.e = (byte[])Activator.CreateInstance(typeof(Category).GetField("e", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).FieldType);
+        this.e = (byte[])Activator.CreateInstance(typeof(Category).GetField("e", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).FieldType, 0);
     }
 
     
