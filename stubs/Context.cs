@@ -72,6 +72,8 @@ namespace Telerik.OpenAccess
 
     internal class ObjectScope : IObjectScope
     {
+        // A member's property is the class's property of the member's name, in any case.
+        internal const BindingFlags MemberProperty = BindingFlags.Public | BindingFlags.Instance | BindingFlags.IgnoreCase;
         private readonly ObjectStateManager stateManager = new ObjectStateManager();
 
         public ObjectScope(MetadataContainer metadata, Database database, PersistentMetaData persistentMetaData)
@@ -105,7 +107,7 @@ namespace Telerik.OpenAccess
                 foreach (MetaPrimitiveMember member in members)
                 {
                     stateManager.askedField = null;
-                    persistentClass.GetProperty(member.Name, BindingFlags.Public | BindingFlags.Instance | BindingFlags.IgnoreCase)?.GetValue(pc);
+                    persistentClass.GetProperty(member.Name, MemberProperty)?.GetValue(pc);
                     if (stateManager.askedField is int field)
                     {
                         object value = reader[SchemaHandler.ColumnOf(member).Name];
@@ -206,7 +208,7 @@ namespace Telerik.OpenAccess
             string[] items = match.Groups[1].Value.Split(',');
             if (items.Length > 1)
                 rows = rows.Select(row => (object)items.Select(item => item.Trim().Split('.').Skip(1)
-                    .Aggregate(row, (value, name) => value?.GetType().GetProperty(name).GetValue(value))).ToArray()).ToList();
+                    .Aggregate(row, (value, name) => value?.GetType().GetProperty(name, ObjectScope.MemberProperty).GetValue(value))).ToArray()).ToList();
             return rows.Cast<T>().ToList();
         }
     }
