@@ -93,27 +93,31 @@ namespace Telerik.OpenAccess
         }
 
         // Reads the rows of the type's table. Each object gets its key from the object id and each
-        // member the slot that the getter of the class's property of that name asks for.
+        // member's value goes to the slot that the getter of the class's property of that name asks for.
         internal List<object> Read(MetaPersistentType type, Type persistentClass)
         {
             PersistenceCapable prototype = PersistentClassesRegistry.Prototype(persistentClass);
             List<MetaPrimitiveMember> members = type.Members.OfType<MetaPrimitiveMember>().ToList();
             string keyColumn = SchemaHandler.ColumnOf(members.First(m => m.IsIdentity)).Name;
+            PersistenceCapable probe = prototype.OpenAccessEnhancedNewInstance(stateManager, new IntIdentity(persistentClass, 0));
+            List<(int, string)> slots = new List<(int, string)>();
+            foreach (MetaPrimitiveMember member in members)
+            {
+                stateManager.askedField = null;
+                persistentClass.GetProperty(member.Name, MemberProperty)?.GetValue(probe);
+                if (stateManager.askedField is int field)
+                    slots.Add((field, SchemaHandler.ColumnOf(member).Name));
+            }
             List<object> objects = new List<object>();
             using SqliteDataReader reader = Database.Command($"SELECT * FROM [{type.Table.Name}]").ExecuteReader();
             while (reader.Read())
             {
                 PersistenceCapable pc = prototype.OpenAccessEnhancedNewInstance(stateManager, new IntIdentity(persistentClass, Convert.ToInt32(reader[keyColumn])));
-                foreach (MetaPrimitiveMember member in members)
+                foreach ((int field, string column) in slots)
                 {
-                    stateManager.askedField = null;
-                    persistentClass.GetProperty(member.Name, MemberProperty)?.GetValue(pc);
-                    if (stateManager.askedField is int field)
-                    {
-                        object value = reader[SchemaHandler.ColumnOf(member).Name];
-                        stateManager.providedObjectField(pc, field, value == DBNull.Value ? null : value);
-                        pc.OpenAccessEnhancedReplaceField(field);
-                    }
+                    object value = reader[column];
+                    stateManager.providedObjectField(pc, field, value == DBNull.Value ? null : value);
+                    pc.OpenAccessEnhancedReplaceField(field);
                 }
                 objects.Add(pc);
             }
