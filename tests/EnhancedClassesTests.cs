@@ -3,6 +3,8 @@ extern alias BE;
 extern alias Part007;
 
 using System;
+using System.Linq;
+using System.Linq.Dynamic;
 using ArtificialFieldsTestWithMetadataContainer;
 using MyNamespace;
 using Telerik.OpenAccess;
@@ -23,7 +25,7 @@ public class EnhancedClassesTests
         { typeof(NewTypeDyn), "id", "categoryId", 1, 3, 4 },
         { typeof(foo.Category), "id", "description", 1, "Soft drinks", "Teas" },
         { typeof(Part005::ArtificialFieldsTestWithMetadataContainer.CategoryNew), "id", "newTypes", 2,
-            new TrackedList<TrackedList<NewType>>(), new TrackedList<TrackedList<NewType>>() },
+            new TrackedList<NewType>(), new TrackedList<NewType>() },
         { typeof(BE::ArtificialFieldsTestWithMetadataContainer.CategoryNew), "id", "id", 0, 7, 9 },
     };
 
@@ -56,5 +58,13 @@ public class EnhancedClassesTests
         Assert.Equal(3, category.id);
         Assert.Equal("Beverages", category.catName);
         Assert.Empty(category.newTypes);
+    }
+
+    [Fact]
+    public void CategoryNewIsFilteredByItsNewTypesAsTheProgramFiltersIt()
+    {
+        CategoryNew category = new CategoryNew();
+        category.newTypes.Add(new NewType { id = 2 });
+        Assert.Same(category, Assert.Single(new[] { category, new CategoryNew() }.AsQueryable().Where("NewTypes.Any(Id == 2)").Cast<CategoryNew>()));
     }
 }

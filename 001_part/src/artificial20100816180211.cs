@@ -20,7 +20,7 @@ namespace ArtificialFieldsTestWithMetadataContainer
         
         private int displayOrder_field;
         
-        private TrackedList<TrackedList<MyNamespace.NewType>> newTypes_field;
+        private TrackedList<MyNamespace.NewType> newTypes_field;
         
         private byte[] picture_field;
         
@@ -41,7 +41,7 @@ namespace ArtificialFieldsTestWithMetadataContainer
         }
         
         public CategoryNew() {
-            this.newTypes_field = ((TrackedList<TrackedList<MyNamespace.NewType>>)(System.Activator.CreateInstance(typeof(CategoryNew).GetField("newTypes_field", BindingFlags.NonPublic | BindingFlags.Instance).FieldType)));
+            this.newTypes_field = ((TrackedList<MyNamespace.NewType>)(System.Activator.CreateInstance(typeof(CategoryNew).GetField("newTypes_field", BindingFlags.NonPublic | BindingFlags.Instance).FieldType)));
             this.picture_field = ((byte[])(System.Activator.CreateInstance(typeof(CategoryNew).GetField("picture_field", BindingFlags.NonPublic | BindingFlags.Instance).FieldType, 0)));
         }
         
@@ -120,14 +120,14 @@ namespace ArtificialFieldsTestWithMetadataContainer
             }
         }
         
-        public TrackedList<TrackedList<MyNamespace.NewType>> newTypes {
+        public TrackedList<MyNamespace.NewType> newTypes {
             get {
                 if ((OpenAccessEnhancedFlags > 0)) {
                     StateManager sm = OpenAccessEnhancedStateManager;
                     if ((sm != null)) {
                         int index = 4 + OpenAccessEnhancedInheritedFieldCount;
                         if ((sm.isLoaded(this, index) == false)) {
-                            return ((TrackedList<TrackedList<MyNamespace.NewType>>)(sm.getObjectField(this, index, this.newTypes_field)));
+                            return ((TrackedList<MyNamespace.NewType>)(sm.getObjectField(this, index, this.newTypes_field)));
                         }
                     }
                 }
@@ -228,7 +228,7 @@ namespace ArtificialFieldsTestWithMetadataContainer
                     this.displayOrder_field = OpenAccessEnhancedStateManager.replacingIntField(this, fieldNumber);
                     break;
                 case 4:
-                    this.newTypes_field = ((TrackedList<TrackedList<MyNamespace.NewType>>)(OpenAccessEnhancedStateManager.replacingObjectField(this, fieldNumber)));
+                    this.newTypes_field = ((TrackedList<MyNamespace.NewType>)(OpenAccessEnhancedStateManager.replacingObjectField(this, fieldNumber)));
                     break;
                 case 5:
                     this.picture_field = ((byte[])(OpenAccessEnhancedStateManager.replacingObjectField(this, fieldNumber)));

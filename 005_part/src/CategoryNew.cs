@@ -16,7 +16,7 @@ using Telerik.OpenAccess.RT;
 		private static readonly int OpenAccessEnhancedInheritedFieldCount;
 
 		int a;
-		TrackedList<TrackedList<MyNamespace.NewType>> b;
+		TrackedList<MyNamespace.NewType> b;
 
 		public static int OpenAccessEnhancedGetManagedFieldCount()
 		{
@@ -26,7 +26,7 @@ using Telerik.OpenAccess.RT;
 		// GENERATED DEFAULT CONSTRUCTOR
 		public CategoryNew()
 		{
-			b = (TrackedList<TrackedList<MyNamespace.NewType>>)System.Activator.CreateInstance(typeof(CategoryNew).GetField("b", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).FieldType);
+			b = (TrackedList<MyNamespace.NewType>)System.Activator.CreateInstance(typeof(CategoryNew).GetField("b", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).FieldType);
 		}
 
 		public int id
@@ -61,7 +61,7 @@ using Telerik.OpenAccess.RT;
 			}
 		}
 
-		public TrackedList<TrackedList<MyNamespace.NewType>> newTypes
+		public TrackedList<MyNamespace.NewType> newTypes
 		{
 			get
 			{
@@ -72,7 +72,7 @@ using Telerik.OpenAccess.RT;
 					{
 						int fieldIndex = 2 + OpenAccessEnhancedInheritedFieldCount;
 						if (!openAccessEnhancedSM.isLoaded(this, fieldIndex))
-							return (TrackedList<TrackedList<MyNamespace.NewType>>)openAccessEnhancedSM.getObjectField(this, fieldIndex, b);
+							return (TrackedList<MyNamespace.NewType>)openAccessEnhancedSM.getObjectField(this, fieldIndex, b);
 					}
 				}
 
@@ -151,7 +151,7 @@ using Telerik.OpenAccess.RT;
 					this.a = OpenAccessEnhancedStateManager.replacingIntField(this, fieldNumber);
 					break;
 				case 2:
-					this.b = (TrackedList<TrackedList<MyNamespace.NewType>>)OpenAccessEnhancedStateManager.replacingObjectField(this, fieldNumber);
+					this.b = (TrackedList<MyNamespace.NewType>)OpenAccessEnhancedStateManager.replacingObjectField(this, fieldNumber);
 					break;
 				default:
 					base.OpenAccessEnhancedReplaceField(fieldNumber);

@@ -106,7 +106,7 @@ namespace ArtificialFieldsTestWithMetadataContainer
             try
             {
                 var result1 = dbContext2.Scope().GetOqlQuery<Category>("select * from CategoryExtent");
-                var catsWithnewTypes = dbContext2.Scope().GetOqlQuery<Category>("select n, n.category.categoryName from NewTypeExtent as n").ExecuteList().ToList();
+                var catsWithnewTypes = dbContext2.Scope().GetOqlQuery<object[]>("select n, n.category.categoryName from NewTypeExtent as n").ExecuteList().ToList();
             }
             catch (Exception e)
             {
