@@ -1,6 +1,6 @@
-extern alias Part005;
+extern alias GeneratedCategoryNew;
 extern alias BE;
-extern alias Part007;
+extern alias ArtificialFieldsTestWithMetadata;
 
 using System;
 using System.Linq;
@@ -24,7 +24,7 @@ public class EnhancedClassesTests
         { typeof(CategoryDyn), "id", "categoryName", 0, "Beverages", "Drinks" },
         { typeof(NewTypeDyn), "id", "categoryId", 1, 3, 4 },
         { typeof(foo.Category), "id", "description", 1, "Soft drinks", "Teas" },
-        { typeof(Part005::ArtificialFieldsTestWithMetadataContainer.CategoryNew), "id", "newTypes", 2,
+        { typeof(GeneratedCategoryNew::ArtificialFieldsTestWithMetadataContainer.CategoryNew), "id", "newTypes", 2,
             new TrackedList<NewType>(), new TrackedList<NewType>() },
         { typeof(BE::ArtificialFieldsTestWithMetadataContainer.CategoryNew), "id", "id", 0, 7, 9 },
     };
@@ -54,7 +54,7 @@ public class EnhancedClassesTests
     [Fact]
     public void PlainCategoryNewKeepsItsValues()
     {
-        Part007::ArtificialFieldsTestWithMetadataContainer.CategoryNew category = new Part007::ArtificialFieldsTestWithMetadataContainer.CategoryNew { id = 3, catName = "Beverages" };
+        ArtificialFieldsTestWithMetadata::ArtificialFieldsTestWithMetadataContainer.CategoryNew category = new ArtificialFieldsTestWithMetadata::ArtificialFieldsTestWithMetadataContainer.CategoryNew { id = 3, catName = "Beverages" };
         Assert.Equal(3, category.id);
         Assert.Equal("Beverages", category.catName);
         Assert.Empty(category.newTypes);
