@@ -16,7 +16,7 @@ using Telerik.OpenAccess.RT;
 		private static readonly int OpenAccessEnhancedInheritedFieldCount;
 
 		int a;
-		TrackedList<MyNamespace.NewType> b;
+		TrackedList<MyNamespace.NewType> newTypes_field;
 
 		public static int OpenAccessEnhancedGetManagedFieldCount()
 		{
@@ -26,7 +26,7 @@ using Telerik.OpenAccess.RT;
 		// GENERATED DEFAULT CONSTRUCTOR
 		public CategoryNew()
 		{
-			b = (TrackedList<MyNamespace.NewType>)System.Activator.CreateInstance(typeof(CategoryNew).GetField("b", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).FieldType);
+			newTypes_field = (TrackedList<MyNamespace.NewType>)System.Activator.CreateInstance(typeof(CategoryNew).GetField("newTypes_field", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).FieldType);
 		}
 
 		public int id
@@ -72,11 +72,11 @@ using Telerik.OpenAccess.RT;
 					{
 						int fieldIndex = 2 + OpenAccessEnhancedInheritedFieldCount;
 						if (!openAccessEnhancedSM.isLoaded(this, fieldIndex))
-							return (TrackedList<MyNamespace.NewType>)openAccessEnhancedSM.getObjectField(this, fieldIndex, b);
+							return (TrackedList<MyNamespace.NewType>)openAccessEnhancedSM.getObjectField(this, fieldIndex, newTypes_field);
 					}
 				}
 
-				return b;
+				return newTypes_field;
 			}
 			set
 			{
@@ -84,12 +84,12 @@ using Telerik.OpenAccess.RT;
 				{
 					Telerik.OpenAccess.SPI.dataobjects.StateManager openAccessEnhancedSM = OpenAccessEnhancedStateManager;
 					if (openAccessEnhancedSM != null)
-						openAccessEnhancedSM.setObjectField(this, 2 + OpenAccessEnhancedInheritedFieldCount, b, value);
+						openAccessEnhancedSM.setObjectField(this, 2 + OpenAccessEnhancedInheritedFieldCount, newTypes_field, value);
 					else
-						b = value;
+						newTypes_field = value;
 				}
 				else
-					b = value;
+					newTypes_field = value;
 			}
 		}
 
@@ -99,7 +99,7 @@ using Telerik.OpenAccess.RT;
 			FieldInfo[] fields = new FieldInfo[OpenAccessEnhancedSlotCount];
 			fields[0] = typeof(Telerik.OpenAccess.RT.ArtificialTypeImpl<int, Telerik.OpenAccess.RT.OID.IntIdentity>).GetField("id", BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static);
 			fields[1] = typeof(CategoryNew).GetField("a", BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static);
-			fields[2] = typeof(CategoryNew).GetField("b", BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static);
+			fields[2] = typeof(CategoryNew).GetField("newTypes_field", BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static);
 			OpenAccessEnhancedInheritedFieldCount = Telerik.OpenAccess.RT.ArtificialTypeImpl<int, Telerik.OpenAccess.RT.OID.IntIdentity>.OpenAccessEnhancedGetManagedFieldCount();
 			Telerik.OpenAccess.RT.ArtificialBase.Register(typeof(CategoryNew), fields, (System.Type)null);
 		}
@@ -132,7 +132,7 @@ using Telerik.OpenAccess.RT;
 					OpenAccessEnhancedStateManager.providedIntField(this, fieldNumber, a);
 					break;
 				case 2:
-					OpenAccessEnhancedStateManager.providedObjectField(this, fieldNumber,  b);
+					OpenAccessEnhancedStateManager.providedObjectField(this, fieldNumber,  newTypes_field);
 					break;
 				default:
 					base.OpenAccessEnhancedProvideField(fieldNumber);
@@ -151,7 +151,7 @@ using Telerik.OpenAccess.RT;
 					this.a = OpenAccessEnhancedStateManager.replacingIntField(this, fieldNumber);
 					break;
 				case 2:
-					this.b = (TrackedList<MyNamespace.NewType>)OpenAccessEnhancedStateManager.replacingObjectField(this, fieldNumber);
+					this.newTypes_field = (TrackedList<MyNamespace.NewType>)OpenAccessEnhancedStateManager.replacingObjectField(this, fieldNumber);
 					break;
 				default:
 					base.OpenAccessEnhancedReplaceField(fieldNumber);

@@ -11,15 +11,15 @@ namespace ArtificialFieldsTestWithMetadataContainer
     
         private static readonly int OpenAccessEnhancedInheritedFieldCount;
     
-        private string a;
+        private string categoryName_field;
     
-        private string b;
+        private string description_field;
     
-        private int c;
+        private int displayOrder_field;
     
-        private Telerik.OpenAccess.TrackedList<MyNamespace.NewType> d;
+        private Telerik.OpenAccess.TrackedList<MyNamespace.NewType> newTypes_field;
     
-        private byte[] e;
+        private byte[] picture_field;
     
         public static int OpenAccessEnhancedGetManagedFieldCount()
         {
@@ -29,8 +29,8 @@ namespace ArtificialFieldsTestWithMetadataContainer
         public CategoryDyn() : 
                 base()
         {
-            this.d = ((Telerik.OpenAccess.TrackedList<MyNamespace.NewType>)(System.Activator.CreateInstance(typeof(ArtificialFieldsTestWithMetadataContainer.CategoryDyn).GetField("d", (System.Reflection.BindingFlags.Public | (System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance))).FieldType)));
-            this.e = ((byte[])(System.Activator.CreateInstance(typeof(ArtificialFieldsTestWithMetadataContainer.CategoryDyn).GetField("e", (System.Reflection.BindingFlags.Public | (System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance))).FieldType, 0)));
+            this.newTypes_field = ((Telerik.OpenAccess.TrackedList<MyNamespace.NewType>)(System.Activator.CreateInstance(typeof(ArtificialFieldsTestWithMetadataContainer.CategoryDyn).GetField("newTypes_field", (System.Reflection.BindingFlags.Public | (System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance))).FieldType)));
+            this.picture_field = ((byte[])(System.Activator.CreateInstance(typeof(ArtificialFieldsTestWithMetadataContainer.CategoryDyn).GetField("picture_field", (System.Reflection.BindingFlags.Public | (System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance))).FieldType, 0)));
         }
 
         public string categoryName
@@ -45,11 +45,11 @@ namespace ArtificialFieldsTestWithMetadataContainer
                         int fieldno = (0 + OpenAccessEnhancedInheritedFieldCount);
                         if ((local.isLoaded(this, fieldno) == false))
                         {
-                            return local.getStringField(this, fieldno, this.a);
+                            return local.getStringField(this, fieldno, this.categoryName_field);
                         }
                     }
                 }
-                return this.a;
+                return this.categoryName_field;
             }
             set
             {
@@ -58,11 +58,11 @@ namespace ArtificialFieldsTestWithMetadataContainer
                     Telerik.OpenAccess.SPI.dataobjects.StateManager local = this.OpenAccessEnhancedStateManager;
                     if ((local != null))
                     {
-                        local.setStringField(this, (0 + OpenAccessEnhancedInheritedFieldCount), this.a, value);
+                        local.setStringField(this, (0 + OpenAccessEnhancedInheritedFieldCount), this.categoryName_field, value);
                         return;
                     }
                 }
-                this.a = value;
+                this.categoryName_field = value;
             }
         }
 
@@ -78,11 +78,11 @@ namespace ArtificialFieldsTestWithMetadataContainer
                         int fieldno = (1 + OpenAccessEnhancedInheritedFieldCount);
                         if ((local.isLoaded(this, fieldno) == false))
                         {
-                            return local.getStringField(this, fieldno, this.b);
+                            return local.getStringField(this, fieldno, this.description_field);
                         }
                     }
                 }
-                return this.b;
+                return this.description_field;
             }
             set
             {
@@ -91,11 +91,11 @@ namespace ArtificialFieldsTestWithMetadataContainer
                     Telerik.OpenAccess.SPI.dataobjects.StateManager local = this.OpenAccessEnhancedStateManager;
                     if ((local != null))
                     {
-                        local.setStringField(this, (1 + OpenAccessEnhancedInheritedFieldCount), this.b, value);
+                        local.setStringField(this, (1 + OpenAccessEnhancedInheritedFieldCount), this.description_field, value);
                         return;
                     }
                 }
-                this.b = value;
+                this.description_field = value;
             }
         }
 
@@ -144,11 +144,11 @@ namespace ArtificialFieldsTestWithMetadataContainer
                         int fieldno = (4 + OpenAccessEnhancedInheritedFieldCount);
                         if ((local.isLoaded(this, fieldno) == false))
                         {
-                            return ((Telerik.OpenAccess.TrackedList<MyNamespace.NewType>)(local.getObjectField(this, fieldno, this.d)));
+                            return ((Telerik.OpenAccess.TrackedList<MyNamespace.NewType>)(local.getObjectField(this, fieldno, this.newTypes_field)));
                         }
                     }
                 }
-                return this.d;
+                return this.newTypes_field;
             }
             set
             {
@@ -157,11 +157,11 @@ namespace ArtificialFieldsTestWithMetadataContainer
                     Telerik.OpenAccess.SPI.dataobjects.StateManager local = this.OpenAccessEnhancedStateManager;
                     if ((local != null))
                     {
-                        local.setObjectField(this, (4 + OpenAccessEnhancedInheritedFieldCount), this.d, value);
+                        local.setObjectField(this, (4 + OpenAccessEnhancedInheritedFieldCount), this.newTypes_field, value);
                         return;
                     }
                 }
-                this.d = value;
+                this.newTypes_field = value;
             }
         }
 
@@ -177,11 +177,11 @@ namespace ArtificialFieldsTestWithMetadataContainer
                         int fieldno = (5 + OpenAccessEnhancedInheritedFieldCount);
                         if ((local.isLoaded(this, fieldno) == false))
                         {
-                            return ((byte[])(local.getObjectField(this, fieldno, this.e)));
+                            return ((byte[])(local.getObjectField(this, fieldno, this.picture_field)));
                         }
                     }
                 }
-                return this.e;
+                return this.picture_field;
             }
             set
             {
@@ -190,23 +190,23 @@ namespace ArtificialFieldsTestWithMetadataContainer
                     Telerik.OpenAccess.SPI.dataobjects.StateManager local = this.OpenAccessEnhancedStateManager;
                     if ((local != null))
                     {
-                        local.setObjectField(this, (5 + OpenAccessEnhancedInheritedFieldCount), this.e, value);
+                        local.setObjectField(this, (5 + OpenAccessEnhancedInheritedFieldCount), this.picture_field, value);
                         return;
                     }
                 }
-                this.e = value;
+                this.picture_field = value;
             }
         }
 
         static CategoryDyn()
         {
             System.Reflection.FieldInfo[] fieldInfo = new System.Reflection.FieldInfo[OpenAccessEnhancedSlotCount];
-            fieldInfo[0] = typeof(ArtificialFieldsTestWithMetadataContainer.CategoryDyn).GetField("a", (System.Reflection.BindingFlags.Public | (System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)));
-            fieldInfo[1] = typeof(ArtificialFieldsTestWithMetadataContainer.CategoryDyn).GetField("b", (System.Reflection.BindingFlags.Public | (System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)));
+            fieldInfo[0] = typeof(ArtificialFieldsTestWithMetadataContainer.CategoryDyn).GetField("categoryName_field", (System.Reflection.BindingFlags.Public | (System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)));
+            fieldInfo[1] = typeof(ArtificialFieldsTestWithMetadataContainer.CategoryDyn).GetField("description_field", (System.Reflection.BindingFlags.Public | (System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)));
             fieldInfo[2] = typeof(Telerik.OpenAccess.RT.ArtificialTypeImpl<int, Telerik.OpenAccess.RT.OID.IntIdentity>).GetField("id", (System.Reflection.BindingFlags.Public | (System.Reflection.BindingFlags.NonPublic | (System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.Instance))));
-            fieldInfo[3] = typeof(ArtificialFieldsTestWithMetadataContainer.CategoryDyn).GetField("c", (System.Reflection.BindingFlags.Public | (System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)));
-            fieldInfo[4] = typeof(ArtificialFieldsTestWithMetadataContainer.CategoryDyn).GetField("d", (System.Reflection.BindingFlags.Public | (System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)));
-            fieldInfo[5] = typeof(ArtificialFieldsTestWithMetadataContainer.CategoryDyn).GetField("e", (System.Reflection.BindingFlags.Public | (System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)));
+            fieldInfo[3] = typeof(ArtificialFieldsTestWithMetadataContainer.CategoryDyn).GetField("displayOrder_field", (System.Reflection.BindingFlags.Public | (System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)));
+            fieldInfo[4] = typeof(ArtificialFieldsTestWithMetadataContainer.CategoryDyn).GetField("newTypes_field", (System.Reflection.BindingFlags.Public | (System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)));
+            fieldInfo[5] = typeof(ArtificialFieldsTestWithMetadataContainer.CategoryDyn).GetField("picture_field", (System.Reflection.BindingFlags.Public | (System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)));
             OpenAccessEnhancedInheritedFieldCount = Telerik.OpenAccess.RT.ArtificialTypeImpl<int, Telerik.OpenAccess.RT.OID.IntIdentity>.OpenAccessEnhancedGetManagedFieldCount();
             System.Type parameterType = typeof(ArtificialFieldsTestWithMetadataContainer.CategoryDyn);
             System.Type dynamicType = null;
@@ -235,22 +235,22 @@ namespace ArtificialFieldsTestWithMetadataContainer
             switch ((fieldNumber - OpenAccessEnhancedInheritedFieldCount))
             {
                 case 0:
-                    this.OpenAccessEnhancedStateManager.providedStringField(this, fieldNumber, this.a);
+                    this.OpenAccessEnhancedStateManager.providedStringField(this, fieldNumber, this.categoryName_field);
                     break;
                 case 1:
-                    this.OpenAccessEnhancedStateManager.providedStringField(this, fieldNumber, this.b);
+                    this.OpenAccessEnhancedStateManager.providedStringField(this, fieldNumber, this.description_field);
                     break;
                 case 2:
                     this.OpenAccessEnhancedStateManager.providedIntField(this, fieldNumber, base.id);
                     break;
                 case 3:
-                    this.OpenAccessEnhancedStateManager.providedIntField(this, fieldNumber, this.c);
+                    this.OpenAccessEnhancedStateManager.providedIntField(this, fieldNumber, this.displayOrder_field);
                     break;
                 case 4:
-                    this.OpenAccessEnhancedStateManager.providedObjectField(this, fieldNumber, this.d);
+                    this.OpenAccessEnhancedStateManager.providedObjectField(this, fieldNumber, this.newTypes_field);
                     break;
                 case 5:
-                    this.OpenAccessEnhancedStateManager.providedObjectField(this, fieldNumber, this.e);
+                    this.OpenAccessEnhancedStateManager.providedObjectField(this, fieldNumber, this.picture_field);
                     break;
                 default:
                     base.OpenAccessEnhancedProvideField(fieldNumber);
@@ -263,22 +263,22 @@ namespace ArtificialFieldsTestWithMetadataContainer
             switch ((fieldNumber - OpenAccessEnhancedInheritedFieldCount))
             {
                 case 0:
-                    this.a = this.OpenAccessEnhancedStateManager.replacingStringField(this, fieldNumber);
+                    this.categoryName_field = this.OpenAccessEnhancedStateManager.replacingStringField(this, fieldNumber);
                     break;
                 case 1:
-                    this.b = this.OpenAccessEnhancedStateManager.replacingStringField(this, fieldNumber);
+                    this.description_field = this.OpenAccessEnhancedStateManager.replacingStringField(this, fieldNumber);
                     break;
                 case 2:
                     base.id = this.OpenAccessEnhancedStateManager.replacingIntField(this, fieldNumber);
                     break;
                 case 3:
-                    this.c = this.OpenAccessEnhancedStateManager.replacingIntField(this, fieldNumber);
+                    this.displayOrder_field = this.OpenAccessEnhancedStateManager.replacingIntField(this, fieldNumber);
                     break;
                 case 4:
-                    this.d = ((Telerik.OpenAccess.TrackedList<MyNamespace.NewType>)(this.OpenAccessEnhancedStateManager.replacingObjectField(this, fieldNumber)));
+                    this.newTypes_field = ((Telerik.OpenAccess.TrackedList<MyNamespace.NewType>)(this.OpenAccessEnhancedStateManager.replacingObjectField(this, fieldNumber)));
                     break;
                 case 5:
-                    this.e = ((byte[])(this.OpenAccessEnhancedStateManager.replacingObjectField(this, fieldNumber)));
+                    this.picture_field = ((byte[])(this.OpenAccessEnhancedStateManager.replacingObjectField(this, fieldNumber)));
                     break;
                 default:
                     base.OpenAccessEnhancedReplaceField(fieldNumber);

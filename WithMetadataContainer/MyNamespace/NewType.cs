@@ -13,7 +13,7 @@ namespace MyNamespace
     {
         private static readonly int OpenAccessEnhancedSlotCount;
         private static readonly int OpenAccessEnhancedInheritedFieldCount;
-        private ArtificialFieldsTestWithMetadataContainer.Category a;
+        private ArtificialFieldsTestWithMetadataContainer.Category category_field;
         private int b;
         
         public static int OpenAccessEnhancedGetManagedFieldCount()
@@ -37,11 +37,11 @@ namespace MyNamespace
                         int local1 = (0 + OpenAccessEnhancedInheritedFieldCount);
                         if ((local0.isLoaded(this, local1) == false))
                         {
-                            return ((ArtificialFieldsTestWithMetadataContainer.Category)(local0.getObjectField(this, local1, this.a)));
+                            return ((ArtificialFieldsTestWithMetadataContainer.Category)(local0.getObjectField(this, local1, this.category_field)));
                         }
                     }
                 }
-                return this.a;
+                return this.category_field;
             }
             set
             {
@@ -50,11 +50,11 @@ namespace MyNamespace
                     StateManager local0 = OpenAccessEnhancedStateManager;
                     if ((local0 != null))
                     {
-                        local0.setObjectField(this, (0 + OpenAccessEnhancedInheritedFieldCount), this.a, value);
+                        local0.setObjectField(this, (0 + OpenAccessEnhancedInheritedFieldCount), this.category_field, value);
                         return;
                     }
                 }
-                this.a = value;
+                this.category_field = value;
             }
         }
 
@@ -96,7 +96,7 @@ namespace MyNamespace
             OpenAccessEnhancedSlotCount = 3;
             FieldInfo[] localinfos = new FieldInfo[]
             {
-                typeof(NewType).GetField("a", (BindingFlags.Instance | BindingFlags.NonPublic)),
+                typeof(NewType).GetField("category_field", (BindingFlags.Instance | BindingFlags.NonPublic)),
                 typeof(ArtificialTypeImpl<int, IntIdentity>).GetField("id", (BindingFlags.Static | (BindingFlags.Instance | (BindingFlags.Public | BindingFlags.NonPublic)))),
                 typeof(NewType).GetField("b", (BindingFlags.Instance | BindingFlags.NonPublic))
             };
@@ -128,7 +128,7 @@ namespace MyNamespace
             switch ((fieldNumber - OpenAccessEnhancedInheritedFieldCount))
             {
                 case 0:
-                    this.OpenAccessEnhancedStateManager.providedObjectField(this, fieldNumber, this.a);
+                    this.OpenAccessEnhancedStateManager.providedObjectField(this, fieldNumber, this.category_field);
                     break;
                 case 1:
                     this.OpenAccessEnhancedStateManager.providedIntField(this, fieldNumber, base.id);
@@ -147,7 +147,7 @@ namespace MyNamespace
             switch ((fieldNumber - OpenAccessEnhancedInheritedFieldCount))
             {
                 case 0:
-                    this.a = ((ArtificialFieldsTestWithMetadataContainer.Category)(this.OpenAccessEnhancedStateManager.replacingObjectField(this, fieldNumber)));
+                    this.category_field = ((ArtificialFieldsTestWithMetadataContainer.Category)(this.OpenAccessEnhancedStateManager.replacingObjectField(this, fieldNumber)));
                     break;
                 case 1:
                     base.id = this.OpenAccessEnhancedStateManager.replacingIntField(this, fieldNumber);

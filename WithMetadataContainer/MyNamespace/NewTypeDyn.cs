@@ -11,9 +11,9 @@ namespace MyNamespace
     
         private static readonly int OpenAccessEnhancedInheritedFieldCount;
     
-        private ArtificialFieldsTestWithMetadataContainer.Category f;
+        private ArtificialFieldsTestWithMetadataContainer.Category category_field;
     
-        private int g;
+        private int categoryId_field;
     
         private int h;
     
@@ -39,11 +39,11 @@ namespace MyNamespace
                         int fieldno = (0 + OpenAccessEnhancedInheritedFieldCount);
                         if ((local.isLoaded(this, fieldno) == false))
                         {
-                            return ((ArtificialFieldsTestWithMetadataContainer.Category)(local.getObjectField(this, fieldno, this.f)));
+                            return ((ArtificialFieldsTestWithMetadataContainer.Category)(local.getObjectField(this, fieldno, this.category_field)));
                         }
                     }
                 }
-                return this.f;
+                return this.category_field;
             }
             set
             {
@@ -52,11 +52,11 @@ namespace MyNamespace
                     Telerik.OpenAccess.SPI.dataobjects.StateManager local = this.OpenAccessEnhancedStateManager;
                     if ((local != null))
                     {
-                        local.setObjectField(this, (0 + OpenAccessEnhancedInheritedFieldCount), this.f, value);
+                        local.setObjectField(this, (0 + OpenAccessEnhancedInheritedFieldCount), this.category_field, value);
                         return;
                     }
                 }
-                this.f = value;
+                this.category_field = value;
             }
         }
 
@@ -72,11 +72,11 @@ namespace MyNamespace
                         int fieldno = (1 + OpenAccessEnhancedInheritedFieldCount);
                         if ((local.isLoaded(this, fieldno) == false))
                         {
-                            return local.getIntField(this, fieldno, this.g);
+                            return local.getIntField(this, fieldno, this.categoryId_field);
                         }
                     }
                 }
-                return this.g;
+                return this.categoryId_field;
             }
             set
             {
@@ -85,11 +85,11 @@ namespace MyNamespace
                     Telerik.OpenAccess.SPI.dataobjects.StateManager local = this.OpenAccessEnhancedStateManager;
                     if ((local != null))
                     {
-                        local.setIntField(this, (1 + OpenAccessEnhancedInheritedFieldCount), this.g, value);
+                        local.setIntField(this, (1 + OpenAccessEnhancedInheritedFieldCount), this.categoryId_field, value);
                         return;
                     }
                 }
-                this.g = value;
+                this.categoryId_field = value;
             }
         }
 
@@ -129,8 +129,8 @@ namespace MyNamespace
         static NewTypeDyn()
         {
             System.Reflection.FieldInfo[] fieldInfo = new System.Reflection.FieldInfo[OpenAccessEnhancedSlotCount];
-            fieldInfo[0] = typeof(MyNamespace.NewTypeDyn).GetField("f", (System.Reflection.BindingFlags.Public | (System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)));
-            fieldInfo[1] = typeof(MyNamespace.NewTypeDyn).GetField("g", (System.Reflection.BindingFlags.Public | (System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)));
+            fieldInfo[0] = typeof(MyNamespace.NewTypeDyn).GetField("category_field", (System.Reflection.BindingFlags.Public | (System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)));
+            fieldInfo[1] = typeof(MyNamespace.NewTypeDyn).GetField("categoryId_field", (System.Reflection.BindingFlags.Public | (System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)));
             fieldInfo[2] = typeof(Telerik.OpenAccess.RT.ArtificialTypeImpl<int, Telerik.OpenAccess.RT.OID.IntIdentity>).GetField("id", (System.Reflection.BindingFlags.Public | (System.Reflection.BindingFlags.NonPublic | (System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.Instance))));
             fieldInfo[3] = typeof(MyNamespace.NewTypeDyn).GetField("h", (System.Reflection.BindingFlags.Public | (System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)));
             OpenAccessEnhancedInheritedFieldCount = Telerik.OpenAccess.RT.ArtificialTypeImpl<int, Telerik.OpenAccess.RT.OID.IntIdentity>.OpenAccessEnhancedGetManagedFieldCount();
@@ -161,10 +161,10 @@ namespace MyNamespace
             switch ((fieldNumber - OpenAccessEnhancedInheritedFieldCount))
             {
                 case 0:
-                    this.OpenAccessEnhancedStateManager.providedObjectField(this, fieldNumber, this.f);
+                    this.OpenAccessEnhancedStateManager.providedObjectField(this, fieldNumber, this.category_field);
                     break;
                 case 1:
-                    this.OpenAccessEnhancedStateManager.providedIntField(this, fieldNumber, this.g);
+                    this.OpenAccessEnhancedStateManager.providedIntField(this, fieldNumber, this.categoryId_field);
                     break;
                 case 2:
                     this.OpenAccessEnhancedStateManager.providedIntField(this, fieldNumber, base.id);
@@ -183,10 +183,10 @@ namespace MyNamespace
             switch ((fieldNumber - OpenAccessEnhancedInheritedFieldCount))
             {
                 case 0:
-                    this.f = ((ArtificialFieldsTestWithMetadataContainer.Category)(this.OpenAccessEnhancedStateManager.replacingObjectField(this, fieldNumber)));
+                    this.category_field = ((ArtificialFieldsTestWithMetadataContainer.Category)(this.OpenAccessEnhancedStateManager.replacingObjectField(this, fieldNumber)));
                     break;
                 case 1:
-                    this.g = this.OpenAccessEnhancedStateManager.replacingIntField(this, fieldNumber);
+                    this.categoryId_field = this.OpenAccessEnhancedStateManager.replacingIntField(this, fieldNumber);
                     break;
                 case 2:
                     base.id = this.OpenAccessEnhancedStateManager.replacingIntField(this, fieldNumber);

@@ -33,13 +33,13 @@ namespace foo
     public Category()
     {
     
-        this.d = (Telerik.OpenAccess.TrackedList<MyNamespace.NewType>)Activator.CreateInstance(typeof(Category).GetField("d", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).FieldType);
+        this.newTypes_field = (Telerik.OpenAccess.TrackedList<MyNamespace.NewType>)Activator.CreateInstance(typeof(Category).GetField("newTypes_field", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).FieldType);
     
-        this.e = (byte[])Activator.CreateInstance(typeof(Category).GetField("e", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).FieldType, 0);
+        this.picture_field = (byte[])Activator.CreateInstance(typeof(Category).GetField("picture_field", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).FieldType, 0);
     }
 
     
-    private string a;
+    private string categoryName_field;
     public string categoryName
 	{
         get 
@@ -51,10 +51,10 @@ namespace foo
                 {
                     int index = 0 + OpenAccessEnhancedInheritedFieldCount;
                     if (sm.isLoaded(this, index) == false)
-                        return sm.getStringField(this, index, this.a);
+                        return sm.getStringField(this, index, this.categoryName_field);
                 }
             }
-			return this.a;
+			return this.categoryName_field;
 		}
         set
         {
@@ -63,17 +63,17 @@ namespace foo
                 Telerik.OpenAccess.SPI.dataobjects.StateManager sm = this.OpenAccessEnhancedStateManager;
                 if (sm != null)
                 {
-                    sm.setStringField(this, 0 + OpenAccessEnhancedInheritedFieldCount, this.a , value);
+                    sm.setStringField(this, 0 + OpenAccessEnhancedInheritedFieldCount, this.categoryName_field , value);
                     return;
                 }
             }
 
-            this.a = value;
+            this.categoryName_field = value;
         }
     }
     
     
-    private string b;
+    private string description_field;
     public string description
 	{
         get 
@@ -85,10 +85,10 @@ namespace foo
                 {
                     int index = 1 + OpenAccessEnhancedInheritedFieldCount;
                     if (sm.isLoaded(this, index) == false)
-                        return sm.getStringField(this, index, this.b);
+                        return sm.getStringField(this, index, this.description_field);
                 }
             }
-			return this.b;
+			return this.description_field;
 		}
         set
         {
@@ -97,17 +97,17 @@ namespace foo
                 Telerik.OpenAccess.SPI.dataobjects.StateManager sm = this.OpenAccessEnhancedStateManager;
                 if (sm != null)
                 {
-                    sm.setStringField(this, 1 + OpenAccessEnhancedInheritedFieldCount, this.b , value);
+                    sm.setStringField(this, 1 + OpenAccessEnhancedInheritedFieldCount, this.description_field , value);
                     return;
                 }
             }
 
-            this.b = value;
+            this.description_field = value;
         }
     }
     
     
-    private int c;
+    private int displayOrder_field;
     
     
     public new int id
@@ -143,7 +143,7 @@ namespace foo
     }
     
     
-    private Telerik.OpenAccess.TrackedList<MyNamespace.NewType> d;
+    private Telerik.OpenAccess.TrackedList<MyNamespace.NewType> newTypes_field;
     public Telerik.OpenAccess.TrackedList<MyNamespace.NewType> newTypes
 	{
         get 
@@ -155,10 +155,10 @@ namespace foo
                 {
                     int index = 4 + OpenAccessEnhancedInheritedFieldCount;
                     if (sm.isLoaded(this, index) == false)
-                        return (Telerik.OpenAccess.TrackedList<MyNamespace.NewType>)sm.getObjectField(this, index, this.d);
+                        return (Telerik.OpenAccess.TrackedList<MyNamespace.NewType>)sm.getObjectField(this, index, this.newTypes_field);
                 }
             }
-			return this.d;
+			return this.newTypes_field;
 		}
         set
         {
@@ -167,17 +167,17 @@ namespace foo
                 Telerik.OpenAccess.SPI.dataobjects.StateManager sm = this.OpenAccessEnhancedStateManager;
                 if (sm != null)
                 {
-                    sm.setObjectField(this, 4 + OpenAccessEnhancedInheritedFieldCount, this.d , value);
+                    sm.setObjectField(this, 4 + OpenAccessEnhancedInheritedFieldCount, this.newTypes_field , value);
                     return;
                 }
             }
 
-            this.d = (Telerik.OpenAccess.TrackedList<MyNamespace.NewType>)value;
+            this.newTypes_field = (Telerik.OpenAccess.TrackedList<MyNamespace.NewType>)value;
         }
     }
     
     
-    private byte[] e;
+    private byte[] picture_field;
     public byte[] picture
 	{
         get 
@@ -189,10 +189,10 @@ namespace foo
                 {
                     int index = 5 + OpenAccessEnhancedInheritedFieldCount;
                     if (sm.isLoaded(this, index) == false)
-                        return (byte[])sm.getObjectField(this, index, this.e);
+                        return (byte[])sm.getObjectField(this, index, this.picture_field);
                 }
             }
-			return this.e;
+			return this.picture_field;
 		}
         set
         {
@@ -201,12 +201,12 @@ namespace foo
                 Telerik.OpenAccess.SPI.dataobjects.StateManager sm = this.OpenAccessEnhancedStateManager;
                 if (sm != null)
                 {
-                    sm.setObjectField(this, 5 + OpenAccessEnhancedInheritedFieldCount, this.e , value);
+                    sm.setObjectField(this, 5 + OpenAccessEnhancedInheritedFieldCount, this.picture_field , value);
                     return;
                 }
             }
 
-            this.e = (byte[])value;
+            this.picture_field = (byte[])value;
         }
     }
     
@@ -216,12 +216,12 @@ namespace foo
     {
         OpenAccessEnhancedSlotCount = 6;
         FieldInfo[] ofi = new FieldInfo[6];
-        ofi[0] = typeof(Category).GetField("a", BindingFlags.Instance | BindingFlags.NonPublic);
-        ofi[1] = typeof(Category).GetField("b", BindingFlags.Instance | BindingFlags.NonPublic);
+        ofi[0] = typeof(Category).GetField("categoryName_field", BindingFlags.Instance | BindingFlags.NonPublic);
+        ofi[1] = typeof(Category).GetField("description_field", BindingFlags.Instance | BindingFlags.NonPublic);
         ofi[2] = typeof(Telerik.OpenAccess.RT.ArtificialTypeImpl<System.Int32,Telerik.OpenAccess.RT.OID.IntIdentity>).GetField("id", BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static | BindingFlags.Instance);
-        ofi[3] = typeof(Category).GetField("c", BindingFlags.Instance | BindingFlags.NonPublic);
-        ofi[4] = typeof(Category).GetField("d", BindingFlags.Instance | BindingFlags.NonPublic);
-        ofi[5] = typeof(Category).GetField("e", BindingFlags.Instance | BindingFlags.NonPublic);
+        ofi[3] = typeof(Category).GetField("displayOrder_field", BindingFlags.Instance | BindingFlags.NonPublic);
+        ofi[4] = typeof(Category).GetField("newTypes_field", BindingFlags.Instance | BindingFlags.NonPublic);
+        ofi[5] = typeof(Category).GetField("picture_field", BindingFlags.Instance | BindingFlags.NonPublic);
         OpenAccessEnhancedInheritedFieldCount = Telerik.OpenAccess.RT.ArtificialTypeImpl<System.Int32, Telerik.OpenAccess.RT.OID.IntIdentity> .OpenAccessEnhancedGetManagedFieldCount();
         Type cls = typeof(Category);
         Type bas = null;
@@ -252,11 +252,11 @@ namespace foo
         switch (fieldNumber - OpenAccessEnhancedInheritedFieldCount)
         {
             case 0:
-                this.OpenAccessEnhancedStateManager.providedStringField(this, fieldNumber, this.a);
+                this.OpenAccessEnhancedStateManager.providedStringField(this, fieldNumber, this.categoryName_field);
                 return;
 
             case 1:
-                this.OpenAccessEnhancedStateManager.providedStringField(this, fieldNumber, this.b);
+                this.OpenAccessEnhancedStateManager.providedStringField(this, fieldNumber, this.description_field);
                 return;
 
             case 2:
@@ -264,15 +264,15 @@ namespace foo
                 return;
 
             case 3:
-                this.OpenAccessEnhancedStateManager.providedIntField(this, fieldNumber, this.c);
+                this.OpenAccessEnhancedStateManager.providedIntField(this, fieldNumber, this.displayOrder_field);
                 return;
 
             case 4:
-                this.OpenAccessEnhancedStateManager.providedObjectField(this, fieldNumber, this.d);
+                this.OpenAccessEnhancedStateManager.providedObjectField(this, fieldNumber, this.newTypes_field);
                 return;
 
             case 5:
-                this.OpenAccessEnhancedStateManager.providedObjectField(this, fieldNumber, this.e);
+                this.OpenAccessEnhancedStateManager.providedObjectField(this, fieldNumber, this.picture_field);
                 return;
 
         }
@@ -285,11 +285,11 @@ namespace foo
         switch (fieldNumber - OpenAccessEnhancedInheritedFieldCount)
         {
             case 0:
-                this.a = this.OpenAccessEnhancedStateManager.replacingStringField(this, fieldNumber);
+                this.categoryName_field = this.OpenAccessEnhancedStateManager.replacingStringField(this, fieldNumber);
                 return;
 
             case 1:
-                this.b = this.OpenAccessEnhancedStateManager.replacingStringField(this, fieldNumber);
+                this.description_field = this.OpenAccessEnhancedStateManager.replacingStringField(this, fieldNumber);
                 return;
 
             case 2:
@@ -297,15 +297,15 @@ namespace foo
                 return;
 
             case 3:
-                this.c = this.OpenAccessEnhancedStateManager.replacingIntField(this, fieldNumber);
+                this.displayOrder_field = this.OpenAccessEnhancedStateManager.replacingIntField(this, fieldNumber);
                 return;
 
             case 4:
-                this.d = (Telerik.OpenAccess.TrackedList<MyNamespace.NewType>)this.OpenAccessEnhancedStateManager.replacingObjectField(this, fieldNumber);
+                this.newTypes_field = (Telerik.OpenAccess.TrackedList<MyNamespace.NewType>)this.OpenAccessEnhancedStateManager.replacingObjectField(this, fieldNumber);
                 return;
 
             case 5:
-                this.e = (byte[])this.OpenAccessEnhancedStateManager.replacingObjectField(this, fieldNumber);
+                this.picture_field = (byte[])this.OpenAccessEnhancedStateManager.replacingObjectField(this, fieldNumber);
                 return;
 
         }
