@@ -19,9 +19,7 @@ namespace ArtificialFieldsTestWithMetadataContainer
 
 			FieldInfo[] OpenAccessEnhancedFieldInfoInstances = new FieldInfo[] { typeof(ArtificialFieldsTestWithMetadataContainer.Category).GetField("categoryID", BindingFlags.Instance | BindingFlags.NonPublic), typeof(ArtificialFieldsTestWithMetadataContainer.Category).GetField("categoryName", BindingFlags.Instance | BindingFlags.NonPublic), typeof(ArtificialFieldsTestWithMetadataContainer.Category).GetField("description", BindingFlags.Instance | BindingFlags.NonPublic)};
 
-			Type metadataContainerType = null;
-
-			Telerik.OpenAccess.RT.PersistentClassesRegistry.RegisterType(typeof(Category), OpenAccessEnhancedFieldInfoInstances, metadataContainerType, new Category());
+			Telerik.OpenAccess.RT.PersistentClassesRegistry.RegisterType(typeof(Category), OpenAccessEnhancedFieldInfoInstances, null, new Category());
 		}
 		#endregion
 

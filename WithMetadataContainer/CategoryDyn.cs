@@ -208,9 +208,7 @@ namespace ArtificialFieldsTestWithMetadataContainer
             fieldInfo[4] = typeof(ArtificialFieldsTestWithMetadataContainer.CategoryDyn).GetField("newTypes_field", (System.Reflection.BindingFlags.Public | (System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)));
             fieldInfo[5] = typeof(ArtificialFieldsTestWithMetadataContainer.CategoryDyn).GetField("picture_field", (System.Reflection.BindingFlags.Public | (System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)));
             OpenAccessEnhancedInheritedFieldCount = Telerik.OpenAccess.RT.ArtificialTypeImpl<int, Telerik.OpenAccess.RT.OID.IntIdentity>.OpenAccessEnhancedGetManagedFieldCount();
-            System.Type parameterType = typeof(ArtificialFieldsTestWithMetadataContainer.CategoryDyn);
-            System.Type dynamicType = null;
-            Telerik.OpenAccess.RT.ArtificialBase.Register(parameterType, fieldInfo, dynamicType);
+            Telerik.OpenAccess.RT.ArtificialBase.Register(typeof(ArtificialFieldsTestWithMetadataContainer.CategoryDyn), fieldInfo, null);
         }
 
         public override Telerik.OpenAccess.SPI.dataobjects.PersistenceCapable OpenAccessEnhancedNewInstance(Telerik.OpenAccess.SPI.dataobjects.StateManager sm)

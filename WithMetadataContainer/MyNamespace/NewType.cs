@@ -101,9 +101,7 @@ namespace MyNamespace
                 typeof(NewType).GetField("b", (BindingFlags.Instance | BindingFlags.NonPublic))
             };
             OpenAccessEnhancedInheritedFieldCount = ArtificialTypeImpl<int, IntIdentity>.OpenAccessEnhancedGetManagedFieldCount();
-            Type local0 = typeof(NewType);
-            Type local1 = null;
-            ArtificialBase.Register(local0, localinfos, local1);
+            ArtificialBase.Register(typeof(NewType), localinfos, null);
         }
         
         public override PersistenceCapable OpenAccessEnhancedNewInstance(StateManager sm)

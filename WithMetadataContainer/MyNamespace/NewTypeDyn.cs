@@ -134,9 +134,7 @@ namespace MyNamespace
             fieldInfo[2] = typeof(Telerik.OpenAccess.RT.ArtificialTypeImpl<int, Telerik.OpenAccess.RT.OID.IntIdentity>).GetField("id", (System.Reflection.BindingFlags.Public | (System.Reflection.BindingFlags.NonPublic | (System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.Instance))));
             fieldInfo[3] = typeof(MyNamespace.NewTypeDyn).GetField("h", (System.Reflection.BindingFlags.Public | (System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)));
             OpenAccessEnhancedInheritedFieldCount = Telerik.OpenAccess.RT.ArtificialTypeImpl<int, Telerik.OpenAccess.RT.OID.IntIdentity>.OpenAccessEnhancedGetManagedFieldCount();
-            System.Type parameterType = typeof(MyNamespace.NewTypeDyn);
-            System.Type dynamicType = null;
-            Telerik.OpenAccess.RT.ArtificialBase.Register(parameterType, fieldInfo, dynamicType);
+            Telerik.OpenAccess.RT.ArtificialBase.Register(typeof(MyNamespace.NewTypeDyn), fieldInfo, null);
         }
 
         public override Telerik.OpenAccess.SPI.dataobjects.PersistenceCapable OpenAccessEnhancedNewInstance(Telerik.OpenAccess.SPI.dataobjects.StateManager sm)

@@ -223,9 +223,7 @@ namespace foo
         ofi[4] = typeof(Category).GetField("newTypes_field", BindingFlags.Instance | BindingFlags.NonPublic);
         ofi[5] = typeof(Category).GetField("picture_field", BindingFlags.Instance | BindingFlags.NonPublic);
         OpenAccessEnhancedInheritedFieldCount = Telerik.OpenAccess.RT.ArtificialTypeImpl<System.Int32, Telerik.OpenAccess.RT.OID.IntIdentity> .OpenAccessEnhancedGetManagedFieldCount();
-        Type cls = typeof(Category);
-        Type bas = null;
-        Telerik.OpenAccess.RT.ArtificialBase.Register(cls, ofi, bas);
+        Telerik.OpenAccess.RT.ArtificialBase.Register(typeof(Category), ofi, null);
     }
     
     
