@@ -31,13 +31,13 @@ namespace MyNamespace
             {
                 if ((OpenAccessEnhancedFlags > 0))
                 {
-                    StateManager local0 = OpenAccessEnhancedStateManager;
-                    if ((local0 != null))
+                    StateManager sm = OpenAccessEnhancedStateManager;
+                    if ((sm != null))
                     {
-                        int local1 = (0 + OpenAccessEnhancedInheritedFieldCount);
-                        if ((local0.isLoaded(this, local1) == false))
+                        int index = (0 + OpenAccessEnhancedInheritedFieldCount);
+                        if ((sm.isLoaded(this, index) == false))
                         {
-                            return ((ArtificialFieldsTestWithMetadataContainer.Category)(local0.getObjectField(this, local1, this.category_field)));
+                            return ((ArtificialFieldsTestWithMetadataContainer.Category)(sm.getObjectField(this, index, this.category_field)));
                         }
                     }
                 }
@@ -47,10 +47,10 @@ namespace MyNamespace
             {
                 if ((OpenAccessEnhancedFlags != 0))
                 {
-                    StateManager local0 = OpenAccessEnhancedStateManager;
-                    if ((local0 != null))
+                    StateManager sm = OpenAccessEnhancedStateManager;
+                    if ((sm != null))
                     {
-                        local0.setObjectField(this, (0 + OpenAccessEnhancedInheritedFieldCount), this.category_field, value);
+                        sm.setObjectField(this, (0 + OpenAccessEnhancedInheritedFieldCount), this.category_field, value);
                         return;
                     }
                 }
@@ -64,10 +64,10 @@ namespace MyNamespace
             {
                 if ((OpenAccessEnhancedFlags != 0))
                 {
-                    StateManager local0 = OpenAccessEnhancedStateManager;
-                    if ((local0 != null))
+                    StateManager sm = OpenAccessEnhancedStateManager;
+                    if ((sm != null))
                     {
-                        local0.setIntField(this, (1 + OpenAccessEnhancedInheritedFieldCount), base.id, value);
+                        sm.setIntField(this, (1 + OpenAccessEnhancedInheritedFieldCount), base.id, value);
                         return;
                     }
                 }
@@ -77,13 +77,13 @@ namespace MyNamespace
             {
                 if ((OpenAccessEnhancedFlags > 0))
                 {
-                    StateManager local0 = OpenAccessEnhancedStateManager;
-                    if ((local0 != null))
+                    StateManager sm = OpenAccessEnhancedStateManager;
+                    if ((sm != null))
                     {
-                        int local1 = (1 + OpenAccessEnhancedInheritedFieldCount);
-                        if ((local0.isLoaded(this, local1) == false))
+                        int index = (1 + OpenAccessEnhancedInheritedFieldCount);
+                        if ((sm.isLoaded(this, index) == false))
                         {
-                            return local0.getIntField(this, local1, base.id);
+                            return sm.getIntField(this, index, base.id);
                         }
                     }
                 }
@@ -94,14 +94,14 @@ namespace MyNamespace
         static NewType()
         {
             OpenAccessEnhancedSlotCount = 3;
-            FieldInfo[] localinfos = new FieldInfo[]
+            FieldInfo[] fields = new FieldInfo[]
             {
                 typeof(NewType).GetField("category_field", (BindingFlags.Instance | BindingFlags.NonPublic)),
                 typeof(ArtificialTypeImpl<int, IntIdentity>).GetField("id", (BindingFlags.Static | (BindingFlags.Instance | (BindingFlags.Public | BindingFlags.NonPublic)))),
                 typeof(NewType).GetField("b", (BindingFlags.Instance | BindingFlags.NonPublic))
             };
             OpenAccessEnhancedInheritedFieldCount = ArtificialTypeImpl<int, IntIdentity>.OpenAccessEnhancedGetManagedFieldCount();
-            ArtificialBase.Register(typeof(NewType), localinfos, null);
+            ArtificialBase.Register(typeof(NewType), fields, null);
         }
         
         public override PersistenceCapable OpenAccessEnhancedNewInstance(StateManager sm)
