@@ -53,12 +53,12 @@ namespace ArtificialFieldsTestWithMetadataContainer
 		static readonly private int OpenAccessEnhancedInheritedFieldCount;
 		public static new int OpenAccessEnhancedGetManagedFieldCount()
 		{
-			return OpenAccessEnhancedInheritedFieldCount + 2;
+			return OpenAccessEnhancedInheritedFieldCount + OpenAccessEnhancedSlotCount;
 		}
 
 		static CategoryNew()
 		{
-			System.Reflection.FieldInfo[] fieldList = new System.Reflection.FieldInfo[2];
+			System.Reflection.FieldInfo[] fieldList = new System.Reflection.FieldInfo[OpenAccessEnhancedSlotCount];
 			fieldList[0] = typeof(Telerik.OpenAccess.RT.ArtificialTypeImpl<int, Telerik.OpenAccess.RT.OID.IntIdentity>).GetField("id", System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.Instance);
 			fieldList[1] = typeof(CategoryNew).GetField("a", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
 			OpenAccessEnhancedInheritedFieldCount = Telerik.OpenAccess.RT.ArtificialTypeImpl<int, Telerik.OpenAccess.RT.OID.IntIdentity>.OpenAccessEnhancedGetManagedFieldCount();

@@ -332,7 +332,7 @@ namespace ArtificialFieldsTestWithMetadataContainer
 		[EditorBrowsable(EditorBrowsableState.Never)] 
 		public static int OpenAccessEnhancedGetManagedFieldCount()
 		{
-			return 3 + OpenAccessEnhancedInheritedFieldCount;
+			return OpenAccessEnhancedSlotCount + OpenAccessEnhancedInheritedFieldCount;
 		}
 		#endregion
 

@@ -23,7 +23,7 @@ namespace ArtificialFieldsTestWithMetadataContainer
     
         public static int OpenAccessEnhancedGetManagedFieldCount()
         {
-            return OpenAccessEnhancedInheritedFieldCount + 6;
+            return OpenAccessEnhancedInheritedFieldCount + OpenAccessEnhancedSlotCount;
         }
 
         public CategoryDyn() : 

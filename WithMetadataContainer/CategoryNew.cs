@@ -25,7 +25,7 @@ namespace ArtificialFieldsTestWithMetadataContainer
         private byte[] picture_field;
         
         static CategoryNew() {
-            FieldInfo[] fields = new FieldInfo[6];
+            FieldInfo[] fields = new FieldInfo[OpenAccessEnhancedSlotCount];
             fields[0] = typeof(CategoryNew).GetField("categoryName_field", BindingFlags.NonPublic | BindingFlags.Instance);
             fields[1] = typeof(CategoryNew).GetField("description_field", BindingFlags.NonPublic | BindingFlags.Instance);
             fields[2] = typeof(ArtificialTypeImpl<int, IntIdentity>).GetField("id", BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public);
@@ -37,7 +37,7 @@ namespace ArtificialFieldsTestWithMetadataContainer
         }
         
         public new static int OpenAccessEnhancedGetManagedFieldCount() {
-            return OpenAccessEnhancedInheritedFieldCount + 6;
+            return OpenAccessEnhancedInheritedFieldCount + OpenAccessEnhancedSlotCount;
         }
         
         public CategoryNew() {

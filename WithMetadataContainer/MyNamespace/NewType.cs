@@ -18,7 +18,7 @@ namespace MyNamespace
         
         public static int OpenAccessEnhancedGetManagedFieldCount()
         {
-            return (OpenAccessEnhancedInheritedFieldCount + 3);
+            return (OpenAccessEnhancedInheritedFieldCount + OpenAccessEnhancedSlotCount);
         }
         
         public NewType()

@@ -19,7 +19,7 @@ namespace MyNamespace
     
         public static int OpenAccessEnhancedGetManagedFieldCount()
         {
-            return OpenAccessEnhancedInheritedFieldCount + 4;
+            return OpenAccessEnhancedInheritedFieldCount + OpenAccessEnhancedSlotCount;
         }
 
         public NewTypeDyn() : 

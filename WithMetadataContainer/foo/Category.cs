@@ -27,7 +27,7 @@ namespace foo
     private static readonly int OpenAccessEnhancedInheritedFieldCount;
     public static int OpenAccessEnhancedGetManagedFieldCount()
     {
-        return OpenAccessEnhancedInheritedFieldCount + 6;
+        return OpenAccessEnhancedInheritedFieldCount + OpenAccessEnhancedSlotCount;
     }
 
     public Category()
@@ -215,7 +215,7 @@ namespace foo
     static Category()
     {
         OpenAccessEnhancedSlotCount = 6;
-        FieldInfo[] ofi = new FieldInfo[6];
+        FieldInfo[] ofi = new FieldInfo[OpenAccessEnhancedSlotCount];
         ofi[0] = typeof(Category).GetField("categoryName_field", BindingFlags.Instance | BindingFlags.NonPublic);
         ofi[1] = typeof(Category).GetField("description_field", BindingFlags.Instance | BindingFlags.NonPublic);
         ofi[2] = typeof(Telerik.OpenAccess.RT.ArtificialTypeImpl<System.Int32,Telerik.OpenAccess.RT.OID.IntIdentity>).GetField("id", BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static | BindingFlags.Instance);
