@@ -20,7 +20,7 @@ namespace ArtificialFieldsTestWithMetadataContainer
 					Telerik.OpenAccess.SPI.dataobjects.StateManager stateManager = OpenAccessEnhancedStateManager;
 					if (stateManager != null)
 					{
-						stateManager.setIntField((Telerik.OpenAccess.SPI.dataobjects.PersistenceCapable)this, 0 + OpenAccessEnhancedInheritedFieldCount, base.id, value);
+						stateManager.setIntField(this, 0 + OpenAccessEnhancedInheritedFieldCount, base.id, value);
 					}
 					else
 					{
@@ -37,12 +37,12 @@ namespace ArtificialFieldsTestWithMetadataContainer
 				if (OpenAccessEnhancedFlags > 0)
 				{
 					Telerik.OpenAccess.SPI.dataobjects.StateManager stateManager = OpenAccessEnhancedStateManager;
-					if ((object)stateManager != null)
+					if (stateManager != null)
 					{
 						int field = 0 + OpenAccessEnhancedInheritedFieldCount;
-						return stateManager.isLoaded((Telerik.OpenAccess.SPI.dataobjects.PersistenceCapable)this, field) 
+						return stateManager.isLoaded(this, field) 
 							?  base.id
-							: stateManager.getIntField((Telerik.OpenAccess.SPI.dataobjects.PersistenceCapable)this, field, base.id);
+							: stateManager.getIntField(this, field, base.id);
 					}
 				}
 				return base.id;
@@ -86,10 +86,10 @@ namespace ArtificialFieldsTestWithMetadataContainer
 			switch (fieldNumber - OpenAccessEnhancedInheritedFieldCount)
 			{
 				case 0:
-					OpenAccessEnhancedStateManager.providedIntField((Telerik.OpenAccess.SPI.dataobjects.PersistenceCapable)this, fieldNumber, base.id);
+					OpenAccessEnhancedStateManager.providedIntField(this, fieldNumber, base.id);
 					break;
 				case 1:
-					OpenAccessEnhancedStateManager.providedIntField((Telerik.OpenAccess.SPI.dataobjects.PersistenceCapable)this, fieldNumber, a);
+					OpenAccessEnhancedStateManager.providedIntField(this, fieldNumber, a);
 					break;
 				default:
 					base.OpenAccessEnhancedProvideField(fieldNumber);
@@ -101,10 +101,10 @@ namespace ArtificialFieldsTestWithMetadataContainer
 			switch (fieldNumber - OpenAccessEnhancedInheritedFieldCount)
 			{
 				case 0:
-					base.id = OpenAccessEnhancedStateManager.replacingIntField((Telerik.OpenAccess.SPI.dataobjects.PersistenceCapable)this, fieldNumber);
+					base.id = OpenAccessEnhancedStateManager.replacingIntField(this, fieldNumber);
 					break;
 				case 1:
-					a = OpenAccessEnhancedStateManager.replacingIntField((Telerik.OpenAccess.SPI.dataobjects.PersistenceCapable)this, fieldNumber);
+					a = OpenAccessEnhancedStateManager.replacingIntField(this, fieldNumber);
 					break;
 				default:
 					base.OpenAccessEnhancedReplaceField(fieldNumber);

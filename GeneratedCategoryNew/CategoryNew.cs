@@ -101,7 +101,7 @@ using Telerik.OpenAccess.RT;
 			fields[1] = typeof(CategoryNew).GetField("a", BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static);
 			fields[2] = typeof(CategoryNew).GetField("newTypes_field", BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static);
 			OpenAccessEnhancedInheritedFieldCount = Telerik.OpenAccess.RT.ArtificialTypeImpl<int, Telerik.OpenAccess.RT.OID.IntIdentity>.OpenAccessEnhancedGetManagedFieldCount();
-			Telerik.OpenAccess.RT.ArtificialBase.Register(typeof(CategoryNew), fields, (System.Type)null);
+			Telerik.OpenAccess.RT.ArtificialBase.Register(typeof(CategoryNew), fields, null);
 		}
 
 		public override Telerik.OpenAccess.SPI.dataobjects.PersistenceCapable OpenAccessEnhancedNewInstance(Telerik.OpenAccess.SPI.dataobjects.StateManager sm)

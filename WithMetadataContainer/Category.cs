@@ -80,7 +80,7 @@ namespace ArtificialFieldsTestWithMetadataContainer
 		{
 			if (OpenAccessEnhancedStateManager == null)
 				return false;
-			return OpenAccessEnhancedStateManager.isPersistent((Telerik.OpenAccess.SPI.dataobjects.PersistenceCapable)this);
+			return OpenAccessEnhancedStateManager.isPersistent(this);
 		}
 		
 		[EditorBrowsable(EditorBrowsableState.Never)] 
@@ -88,7 +88,7 @@ namespace ArtificialFieldsTestWithMetadataContainer
 		{
 			if (OpenAccessEnhancedStateManager == null)
 				return false;
-			return OpenAccessEnhancedStateManager.isTransactional((Telerik.OpenAccess.SPI.dataobjects.PersistenceCapable)this);
+			return OpenAccessEnhancedStateManager.isTransactional(this);
 		}
 		
 		[EditorBrowsable(EditorBrowsableState.Never)] 
@@ -96,7 +96,7 @@ namespace ArtificialFieldsTestWithMetadataContainer
 		{
 			if (OpenAccessEnhancedStateManager == null)
 				return false;
-			return OpenAccessEnhancedStateManager.isNew((Telerik.OpenAccess.SPI.dataobjects.PersistenceCapable)this);
+			return OpenAccessEnhancedStateManager.isNew(this);
 		}
 		
 		[EditorBrowsable(EditorBrowsableState.Never)] 
@@ -104,7 +104,7 @@ namespace ArtificialFieldsTestWithMetadataContainer
 		{
 			if (OpenAccessEnhancedStateManager == null)
 				return false;
-			return OpenAccessEnhancedStateManager.isDirty((Telerik.OpenAccess.SPI.dataobjects.PersistenceCapable)this, fieldName);
+			return OpenAccessEnhancedStateManager.isDirty(this, fieldName);
 		}
 		
 		[EditorBrowsable(EditorBrowsableState.Never)] 
@@ -112,7 +112,7 @@ namespace ArtificialFieldsTestWithMetadataContainer
 		{
 			if (OpenAccessEnhancedStateManager == null)
 				return false;
-			return OpenAccessEnhancedStateManager.isDeleted((Telerik.OpenAccess.SPI.dataobjects.PersistenceCapable)this);
+			return OpenAccessEnhancedStateManager.isDeleted(this);
 		}
 		
 		[EditorBrowsable(EditorBrowsableState.Never)] 
@@ -120,7 +120,7 @@ namespace ArtificialFieldsTestWithMetadataContainer
 		{
 			if (this.OpenAccessEnhancedStateManager == null)
 				return;
-			this.OpenAccessEnhancedStateManager.makeDirty((Telerik.OpenAccess.SPI.dataobjects.PersistenceCapable)this, fieldName);
+			this.OpenAccessEnhancedStateManager.makeDirty(this, fieldName);
 		}
 		
 		[EditorBrowsable(EditorBrowsableState.Never)] 
@@ -128,7 +128,7 @@ namespace ArtificialFieldsTestWithMetadataContainer
 		{
 			if (OpenAccessEnhancedStateManager == null)
 				return null;
-			return OpenAccessEnhancedStateManager.GetPersistenceManager((Telerik.OpenAccess.SPI.dataobjects.PersistenceCapable)this);
+			return OpenAccessEnhancedStateManager.GetPersistenceManager(this);
 		}
 		
 		[EditorBrowsable(EditorBrowsableState.Never)] 
@@ -136,7 +136,7 @@ namespace ArtificialFieldsTestWithMetadataContainer
 		{
 			if (OpenAccessEnhancedStateManager == null)
 				return null;
-			return OpenAccessEnhancedStateManager.getObjectId((Telerik.OpenAccess.SPI.dataobjects.PersistenceCapable)this);
+			return OpenAccessEnhancedStateManager.getObjectId(this);
 		}
 		
 		[EditorBrowsable(EditorBrowsableState.Never)] 
@@ -144,7 +144,7 @@ namespace ArtificialFieldsTestWithMetadataContainer
 		{
 			if (OpenAccessEnhancedStateManager == null)
 				return null;
-			return OpenAccessEnhancedStateManager.getTransactionalObjectId((Telerik.OpenAccess.SPI.dataobjects.PersistenceCapable)this);
+			return OpenAccessEnhancedStateManager.getTransactionalObjectId(this);
 		}
 		#endregion
 

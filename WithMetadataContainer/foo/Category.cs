@@ -172,7 +172,7 @@ namespace foo
                 }
             }
 
-            this.newTypes_field = (Telerik.OpenAccess.TrackedList<MyNamespace.NewType>)value;
+            this.newTypes_field = value;
         }
     }
     
@@ -206,7 +206,7 @@ namespace foo
                 }
             }
 
-            this.picture_field = (byte[])value;
+            this.picture_field = value;
         }
     }
     
@@ -232,7 +232,7 @@ namespace foo
         Category inst = new Category();
         inst.OpenAccessEnhancedReplaceStateManager(sm);
         inst.OpenAccessEnhancedReplaceFlags();
-        return (Telerik.OpenAccess.SPI.dataobjects.PersistenceCapable) inst;
+        return inst;
     }
     
     
@@ -242,7 +242,7 @@ namespace foo
         inst.OpenAccessEnhancedReplaceStateManager(sm);
         inst.OpenAccessEnhancedReplaceFlags();
         inst.OpenAccessEnhancedCopyKeyFieldsFromObjectId(oid);
-        return (Telerik.OpenAccess.SPI.dataobjects.PersistenceCapable) inst;
+        return inst;
     }
 
     public override void OpenAccessEnhancedProvideField(int fieldNumber)
